@@ -28,7 +28,7 @@ namespace MyBrowserApp
             BackColor = Color.Black;
             Text = "Draco Coin";
             StartPosition = FormStartPosition.CenterScreen;
-            Icon = new Icon("draco.ico");
+            Icon = new Icon(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "draco.ico"));
             FormBorderStyle = FormBorderStyle.Sizable;
             ControlBox = true;
             MaximizeBox = true;

@@ -30,6 +30,8 @@ public class Form1Tests
     public void WindowIsBlackDracoCoinMaximizedWithSizableFrameAndIcon()
     {
         // Before Show: without a window manager, Mono's shown window reports Normal.
+        // Started from another folder, as from a shortcut.
+        Environment.CurrentDirectory = Path.GetTempPath();
         using (var form = new Form1())
         {
             Assert.Equal("Draco Coin", form.Text);
